@@ -1,0 +1,23 @@
+using UnityEngine;
+
+
+public class GameCenterStart : MonoBehaviour {
+
+		// Use this for initialization
+		void Start () {
+		}
+		
+		// Update is called once per frame
+		void Update () {
+		}
+
+		/// <summary>
+		/// Logs only on failure; success does nothing here.
+		/// </summary>
+		void ProcessAuthentication(bool success){
+				if(success == true){
+				}else{
+						Debug.Log("Failed to authenticate");
+				}
+		}
+}
