@@ -1,6 +1,7 @@
 // The host's part of a stage scene, built in code as Unity would load it from the stage's scene file: the
-// objects every stage holds (GameManager with its door, camera and wipe, the hint label and video button,
-// UI_Game, the localize root, the tutorial and the item slots), and the stage 02 buttons.
+// objects every stage holds (the hint label and video button, UI_Game, the localize root, the main camera
+// and the item slots), with GameManager (its door and wipe, the tutorial) on a numbered stage or
+// GameHintManager on the clock stage; and the stage 02 buttons.
 using UnityEngine;
 
 public static class StageScene
@@ -10,21 +11,11 @@ public static class StageScene
 
 	public static GameManager Build(int stageNumber)
 	{
-		new GameObject("CalneniaLocalizeRoot").AddComponent<CalneniaLocalizeRoot>();
+		CalneniaTapjoyCheckVideo video = Common();
 		new GameObject("tutorial_00");
-		GameObject label = new GameObject("HintLabel");
-		label.AddComponent<UILabel>();
-		label.AddComponent<UILocalizeLabel>();
-		new GameObject("btn_HintVideo");
-		CalneniaTapjoyCheckVideo video = new GameObject("UI_Game").AddComponent<CalneniaTapjoyCheckVideo>();
-
-		GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
-		camera.AddComponent<Camera>();
-		camera.AddComponent<Animation>();
-
 		GameManager manager = new GameObject("GameManager").AddComponent<GameManager>();
 		manager.stageNumber = stageNumber;
-		manager.camera = camera.AddComponent<EscapeCameraControl>();
+		manager.camera = GameObject.Find("Main Camera").GetComponent<EscapeCameraControl>();
 		manager.wipeAnim = new GameObject("wipe");
 		manager.wipeAnim.AddComponent<Animation>();
 		video.hintManager = manager.gameObject;
@@ -35,6 +26,33 @@ public static class StageScene
 		manager.door = door.AddComponent<EscapeDoorControl>();
 		manager.door.jewel = new GameObject("door_jewel");
 		manager.door.jewel.SetActive(false);
+		return manager;
+	}
+
+	public static GameHintManager BuildClock()
+	{
+		CalneniaTapjoyCheckVideo video = Common();
+		GameHintManager hint = new GameObject("GameHintManager").AddComponent<GameHintManager>();
+		hint.hintVideoButton = GameObject.Find("btn_HintVideo");
+		hint.hintLabel = GameObject.Find("HintLabel").GetComponent<UILabel>();
+		hint.checkVideo = video;
+		video.hintManager = hint.gameObject;
+		return hint;
+	}
+
+	static CalneniaTapjoyCheckVideo Common()
+	{
+		new GameObject("CalneniaLocalizeRoot").AddComponent<CalneniaLocalizeRoot>();
+		GameObject label = new GameObject("HintLabel");
+		label.AddComponent<UILabel>();
+		label.AddComponent<UILocalizeLabel>();
+		new GameObject("btn_HintVideo");
+		CalneniaTapjoyCheckVideo video = new GameObject("UI_Game").AddComponent<CalneniaTapjoyCheckVideo>();
+
+		GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
+		camera.AddComponent<Camera>();
+		camera.AddComponent<Animation>();
+		camera.AddComponent<EscapeCameraControl>();
 
 		ItemManager items = new GameObject("ItemManager").AddComponent<ItemManager>();
 		items.buttons = new ItemButton[Slots];
@@ -50,7 +68,7 @@ public static class StageScene
 			items.buttonSelectEff[i] = new GameObject("Ibtn_select_" + i);
 			items.buttonSelectEff[i].AddComponent<Animation>();
 		}
-		return manager;
+		return video;
 	}
 
 	/// <summary>Four buttons "button0".."button3" with flags 0..3, each pushed 0.2 down.</summary>

@@ -30,8 +30,8 @@ public class EscapeGetItemWithWall : MonoBehaviour {
 		}
 	}
 	public void GetItem(){
-		// isGet is never set here, so each call grants the item again.
 		if (!isGet) {
+			isGet = true;
 			GameObject seObj = Instantiate (Resources.Load (rSeName))as GameObject;
 			manager.GetItemInGame(itemButtonNum);
 		}

@@ -5,6 +5,7 @@ public class GameCenterStart : MonoBehaviour {
 
 		// Use this for initialization
 		void Start () {
+				Social.localUser.Authenticate(ProcessAuthentication);
 		}
 		
 		// Update is called once per frame

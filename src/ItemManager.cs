@@ -48,9 +48,11 @@ public class ItemManager : MonoBehaviour {
 		buttonSelectNow = 99;
 	}
 	/// <summary>
-	/// Intentionally leaves the slot and selection unchanged.
+	/// Leaves the item in its slot and deselects the slot, as UseItem does.
 	/// </summary>
 	public void UseItemNotConsumption(int buttonNum){
+		buttonSelectEff [buttonNum].animation.Play("Ibtn_selectOff");
+		buttonSelectNow = 99;
 	}
 	public int GetButtonNow(){
 		return buttonSelectNow;
