@@ -161,7 +161,7 @@ public class StageFlowTests : SceneTest
 	}
 
 	[Fact]
-	public void TheSelectedItemIsUsedUpButAWrongOrNoSelectionDoesNothing()
+	public void TheSelectedItemOpensTheStage03BoxAndIsUsedUpButAWrongOrNoSelectionDoesNothing()
 	{
 		StageScene.Build(3);
 		ItemManager m = Items();
@@ -185,6 +185,7 @@ public class StageFlowTests : SceneTest
 		Tap(use);
 		Engine.Run(1);
 		Assert.True(box.openBox.activeSelf);
+		Assert.False(box.closeBox.activeSelf);
 		Assert.NotNull(GameObject.Find("se_ItemUse(Clone)"));
 		Assert.False(use.gameObject.activeSelf);
 		Assert.Equal(0, m.buttons[1].itemSprite.transform.localScale.x);

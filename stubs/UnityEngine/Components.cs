@@ -36,7 +36,13 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public Material material = new Material();
+		Material shared = new Material(), own;
+		/// <summary>As in Unity, reading it gives this renderer its own copy of the material set on it, so renderers set to one material keep their own offsets.</summary>
+		public Material material
+		{
+			get => own ??= new Material { name = shared.name + " (Instance)", mainTextureOffset = shared.mainTextureOffset };
+			set { shared = value; own = null; }
+		}
 	}
 
 	public class Material : Object
