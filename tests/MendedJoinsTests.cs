@@ -16,11 +16,8 @@ public class MendedJoinsTests : SceneTest
 	public void ItemUsedWithoutConsumptionStaysInItsSlotAndIsDeselected()
 	{
 		StageScene.Build(3);
-		ItemManager items = GameObject.Find("ItemManager").GetComponent<ItemManager>();
-		Stage03Box box = Make<Stage03Box>("box");
-		box.openBox = new GameObject("open");
-		box.openBox.SetActive(false);
-		box.closeBox = new GameObject("closed");
+		ItemManager items = Items;
+		Stage03Box box = ClosedBox();
 		EscapeItemUseNotConsumption use = Make<EscapeItemUseNotConsumption>("lock");
 		use.itemNum = 1;
 		use.targetObj = box.gameObject;
@@ -41,7 +38,7 @@ public class MendedJoinsTests : SceneTest
 	public void PlayerEnteringTheWallAgainIsNotGivenTheItemTwice()
 	{
 		StageScene.BuildClock();
-		ItemManager items = GameObject.Find("ItemManager").GetComponent<ItemManager>();
+		ItemManager items = Items;
 		EscapeGetItemWithWall wall = Make<EscapeGetItemWithWall>("wall");
 		wall.itemButtonNum = 2;
 		GameBallSetFirst setFirst = Make<GameBallSetFirst>("start");

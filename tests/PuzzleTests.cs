@@ -21,7 +21,6 @@ public class PuzzleTests : SceneTest
 	static void Turn(Component p, int n) { while (n-- > 0) { Tap(p); Engine.Run(0.3f); } }
 	static float X(GameObject o) => o.renderer.material.mainTextureOffset.x;
 	static bool Open(GameManager m) => m.door.jewel.activeSelf;
-	static ItemManager Items => GameObject.Find("ItemManager").GetComponent<ItemManager>();
 	static void Pick(int k) => Items.buttons[k].gameObject.SendMessage("OnClick");
 
 	[Fact]

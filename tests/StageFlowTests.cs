@@ -22,7 +22,6 @@ public class StageFlowTests : SceneTest
 		Assert.Equal("stage03", Application.loadedLevelName);
 	}
 
-	static ItemManager Items() => GameObject.Find("ItemManager").GetComponent<ItemManager>();
 	static void Click(ItemManager m, params int[] slots) { foreach (int i in slots) m.buttons[i].gameObject.SendMessage("OnClick"); }
 
 	[Fact]
@@ -138,11 +137,11 @@ public class StageFlowTests : SceneTest
 		Tap(item);
 		item.GetItem();
 		Assert.False(item.gameObject.activeSelf);
-		Assert.Single(Items().buttons[1].itemSprite.animation.played);
+		Assert.Single(Items.buttons[1].itemSprite.animation.played);
 		Assert.NotNull(GameObject.Find("se_GetItem(Clone)"));
 		wall.gameObject.SendMessage("OnTriggerEnter", ball.AddComponent<BoxCollider>());
 		Assert.False(ball.activeSelf);
-		Assert.Single(Items().buttons[2].itemSprite.animation.played);
+		Assert.Single(Items.buttons[2].itemSprite.animation.played);
 		Assert.Null(GameObject.Find("btn_HintVideo"));
 	}
 
@@ -150,7 +149,7 @@ public class StageFlowTests : SceneTest
 	public void SlotTapsSelectDeselectAndMoveTheSelectionButEmptySlotsAreIgnored()
 	{
 		StageScene.Build(1);
-		ItemManager m = Items();
+		ItemManager m = Items;
 		Engine.Frame();
 		m.GetItemInGame(0);
 		m.GetItemInGame(2);
@@ -164,11 +163,8 @@ public class StageFlowTests : SceneTest
 	public void TheSelectedItemOpensTheStage03BoxAndIsUsedUpButAWrongOrNoSelectionDoesNothing()
 	{
 		StageScene.Build(3);
-		ItemManager m = Items();
-		Stage03Box box = Make<Stage03Box>("box");
-		box.openBox = new GameObject("open");
-		box.openBox.SetActive(false);
-		box.closeBox = new GameObject("closed");
+		ItemManager m = Items;
+		Stage03Box box = ClosedBox();
 		EscapeItemUse use = Make<EscapeItemUse>("lock");
 		use.itemNum = 1;
 		use.targetObj = box.gameObject;
