@@ -32,7 +32,7 @@ namespace UnityEngine
 		public float speed = 1;
 	}
 
-	public enum QueueMode { CompleteOthers, PlayNow }
+	public enum QueueMode { CompleteOthers }
 
 	public class Renderer : Component
 	{

@@ -201,7 +201,7 @@ namespace UnityEngine
 		public Vector2 position;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began }
 
 	public enum KeyCode { Escape = 27, Space = 32, C = 99, Home = 278, Menu = 319 }
 

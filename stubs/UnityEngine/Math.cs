@@ -14,7 +14,6 @@ namespace UnityEngine
 			return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
 		}
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
-		public override string ToString() => $"({x}, {y})";
 	}
 
 	public struct Vector3
@@ -43,7 +42,6 @@ namespace UnityEngine
 			t = Math.Clamp(t, 0f, 1f);
 			return a + (b - a) * t;
 		}
-		public override string ToString() => $"({x}, {y}, {z})";
 	}
 
 	public struct Quaternion
