@@ -78,6 +78,7 @@ public class StageFlowTests : SceneTest
 	public void AWatchedVideoShowsTheHintOnce()
 	{
 		StageScene.Build(4);
+		GameObject.Find("CalneniaLocalizeRoot").GetComponent<CalneniaLocalizeRoot>().isEnglishMode = true;
 		Engine.Frame();
 		GameObject video = GameObject.Find("UI_Game");
 		UILabel label = GameObject.Find("HintLabel").GetComponent<UILabel>();
