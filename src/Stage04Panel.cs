@@ -47,6 +47,7 @@ public class Stage04Panel : MonoBehaviour {
 			foreach(GameObject obj in panels)
 				obj.SetActive(false);
 			panelFlag = 0;
+			stageManager.SetPanel(panelPos,panelFlag);
 		}
 	}
 

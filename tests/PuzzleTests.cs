@@ -47,13 +47,13 @@ public class PuzzleTests : SceneTest
 		var p = Many<Stage04Panel>(3, (x, i) => { x.panelPos = i; x.stageManager = s; x.panels = Gos(3, false); });
 		Engine.Frame();
 		for (int i = 1; i < 4; i++) Items.GetItemInGame(i);
-		Pick(2);
+		Pick(1);
 		Tap(p[0]);
-		Assert.True(p[0].panels[1].activeSelf);
+		Assert.True(p[0].panels[0].activeSelf);
 		Tap(p[0]);
-		Assert.False(p[0].panels[1].activeSelf);
-		Assert.Equal(2, Items.buttons[2].itemSprite.animation.played.Count);
-		for (int i = 0; i < 3; i++)
+		Assert.False(p[0].panels[0].activeSelf);
+		Assert.Equal(2, Items.buttons[1].itemSprite.animation.played.Count);
+		for (int i = 2; i >= 0; i--)
 		{
 			Assert.False(Open(m));
 			Pick(i + 1);
