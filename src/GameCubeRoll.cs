@@ -42,9 +42,8 @@ public class GameCubeRoll : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
-		// Integer division: widths below 320 give 0 and then a divide by zero in Drag; 640 gives
-		// 4.
-		screenAjust=2*(Screen.width/320); //解像度が帰られても同じ速度に固定
+		// 640 gives 4.
+		screenAjust=2*(Screen.width/320.0f); //解像度が帰られても同じ速度に固定
 		// Input is ignored for the first 3 seconds.
 		Invoke ("StartGame", 3.0f);
 	}

@@ -49,6 +49,7 @@ public class Stage08Button : MonoBehaviour {
 	{
 		pillar.transform.localPositionTo(rotTime,backPos);
 		rotOk = false;
+		StopAllCoroutines();
 		StartCoroutine(ResetAfter());
  	}
 	

@@ -12,9 +12,9 @@ public class calneniaScreenCapture : MonoBehaviour {
 		// Update is called once per frame
 		void Update () {
 				if(Input.GetKeyUp(KeyCode.C)){
-					// The file is named after the frame's delta time; captureSize multiplies the
+					// The file is named after the time since start; captureSize multiplies the
 					// resolution.
-					Application.CaptureScreenshot(Time.deltaTime.ToString() + ".png", captureSize);
+					Application.CaptureScreenshot(Time.realtimeSinceStartup.ToString() + ".png", captureSize);
 				}
 		}
 }

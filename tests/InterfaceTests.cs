@@ -198,7 +198,7 @@ public class InterfaceTests : SceneTest
 	[Fact]
 	public void CKeyCapturesScreen()
 	{
-		var shot = Path.Combine(Application.persistentDataPath, 0.05f + ".png");
+		var shot = Path.Combine(Application.persistentDataPath, 0.09f + ".png");
 		File.Delete(shot);
 		Make<calneniaScreenCapture>("capture").captureSize = 2;
 		Frame(); Application.LoadLevel("s1"); Frame();

@@ -222,6 +222,7 @@ namespace UnityEngine
 		public void StartCoroutine(IEnumerator routine) => Engine.Step(new Engine.Routine { owner = this, steps = routine });
 		public void StartCoroutine(string methodName) =>
 			StartCoroutine((IEnumerator)Engine.Find(GetType(), methodName, 0).Invoke(this, null));
+		public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.owner == this && r.steps != null);
 		public void Invoke(string methodName, float time) =>
 			Engine.routines.Add(new Engine.Routine { owner = this, method = methodName, due = Engine.clock + time });
 	}
