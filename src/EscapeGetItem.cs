@@ -25,7 +25,7 @@ public class EscapeGetItem : MonoBehaviour {
 		// been active to run Start.
 		if (!isGet) {
 			isGet = true;
-			GameObject seObj = Instantiate (Resources.Load (rSeName))as GameObject;
+			Instantiate (Resources.Load (rSeName));
 			GameObject.Find ("ItemManager").GetComponent<ItemManager>().GetItemInGame(itemButtonNum);
 			gameObject.SetActive(false);
 		}

@@ -32,7 +32,7 @@ public class EscapeGetItemWithWall : MonoBehaviour {
 	public void GetItem(){
 		if (!isGet) {
 			isGet = true;
-			GameObject seObj = Instantiate (Resources.Load (rSeName))as GameObject;
+			Instantiate (Resources.Load (rSeName));
 			manager.GetItemInGame(itemButtonNum);
 		}
 	}

@@ -25,7 +25,7 @@ public class EscapeItemUse : MonoBehaviour {
 		// Acts only when the selected slot equals itemNum; the manager reports 99 when nothing is
 		// selected.
 		if (!isUsed&&itemNum==manager.GetButtonNow()) {
-			GameObject seObj = Instantiate (Resources.Load (rSeName))as GameObject;
+			Instantiate (Resources.Load (rSeName));
 			// The target reacts before the slot is cleared, so it fires even if UseItem throws.
 			targetObj.SendMessage(targetMessage);
 			manager.UseItem (itemNum);

@@ -23,7 +23,7 @@ public class EscapeItemUseNotConsumption : MonoBehaviour {
 	}
 	void OnMouseDown(){
 		if (!isUsed&&itemNum==manager.GetButtonNow()) {
-			GameObject seObj = Instantiate (Resources.Load (rSeName))as GameObject;
+			Instantiate (Resources.Load (rSeName));
 			targetObj.SendMessage(targetMessage);
 			manager.UseItemNotConsumption (itemNum);
 			if(isOneTime){

@@ -19,7 +19,7 @@ public class GameBallGoal : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider other){
 		if (other.gameObject.tag == "Player") {
-			GameObject seObj = Instantiate (Resources.Load ("se_ItemUse"))as GameObject;
+			Instantiate (Resources.Load ("se_ItemUse"));
 			hint.SetStageNumber(2);
 			GameObject.Find("Main Camera").SendMessage("CatchShake");
 			closeObj.SetActive(false);

@@ -36,7 +36,7 @@ public class GameBottomManager : MonoBehaviour {
 		rollOk = true;
 	}
 	public void DestroyBottom(){
-		GameObject seObj = Instantiate (Resources.Load ("se_bottomOpen"))as GameObject;
+		Instantiate (Resources.Load ("se_bottomOpen"));
 		destroyEffcet.SetActive (true);
 		GameObject.Find("Main Camera").SendMessage("CatchShake");
 		// Turning is blocked for good once the bottom is destroyed.

@@ -22,7 +22,7 @@ public class GameBottomSwitch : MonoBehaviour {
 	}
 	void OnMouseDown(){
 		if (isPressOk && manager.GetFlag () == 2) {
-			GameObject seObj = Instantiate (Resources.Load (rSeName))as GameObject;
+			Instantiate (Resources.Load (rSeName));
 			timeNow = timeOnce;
 			isPlayNow=true;
 			isPressOk=false;

@@ -16,7 +16,7 @@ public class GameLastDoor : MonoBehaviour {
 	
 	}
 	public void DoorUnlock(){
-		GameObject seObj = Instantiate (Resources.Load ("se_lastSwitch"))as GameObject;
+		Instantiate (Resources.Load ("se_lastSwitch"));
 		GameObject.Find("Main Camera").SendMessage("CatchShake");
 		lastSphere.SetActive (true);
 		lastLine.SetActive (true);
@@ -24,7 +24,7 @@ public class GameLastDoor : MonoBehaviour {
 		Invoke ("DoorOpen", 2.0f);
 	}
 	void DoorOpen(){
-		GameObject seObj = Instantiate (Resources.Load ("se_ItemUse"))as GameObject;
+		Instantiate (Resources.Load ("se_ItemUse"));
 		GameObject.Find("Main Camera").SendMessage("CatchShake");
 		dooreClose.SetActive (false);
 		dooreOpen.SetActive (true);

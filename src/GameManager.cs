@@ -89,7 +89,7 @@ public class GameManager : MonoBehaviour {
 		if(PlayerPrefs.GetInt("hint"+stageNumber.ToString("00"),0)==1){
 			SetHint();
 		}
-		GameObject bgmObj = Instantiate (Resources.Load (rNameBGM))as GameObject;
+		Instantiate (Resources.Load (rNameBGM));
 	}
 	
 	// Update is called once per frame
@@ -100,7 +100,7 @@ public class GameManager : MonoBehaviour {
 		door.SetJewel ();
 	}
 	public void StageClear(){
-		GameObject seObj = Instantiate (Resources.Load (rNameDoorOpenSe))as GameObject;
+		Instantiate (Resources.Load (rNameDoorOpenSe));
 		camera.GoalCamera();
 		// stageClear holds the highest stage cleared plus one; replaying an earlier stage never
 		// lowers it.

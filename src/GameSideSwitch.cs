@@ -8,7 +8,7 @@ public class GameSideSwitch : MonoBehaviour {
 	public GameObject[] showObj;
 	private string rSeName="se_ItemUse";
 	void OnMouseDown(){
-		GameObject seObj = Instantiate (Resources.Load (rSeName))as GameObject;
+		Instantiate (Resources.Load (rSeName));
 		GameObject.Find ("Main Camera").SendMessage ("CatchShake");
 		foreach (GameObject obj in hideObj) {
 			obj.SetActive (false);

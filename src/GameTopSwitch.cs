@@ -23,7 +23,7 @@ public class GameTopSwitch : MonoBehaviour {
 	}
 	void OnMouseDown(){
 		if (isPressOk) {
-			GameObject seObj = Instantiate (Resources.Load (rSeName))as GameObject;
+			Instantiate (Resources.Load (rSeName));
 			timeNow = timeOnce;
 			isPlayNow=true;
 			isPressOk=false;

@@ -18,7 +18,7 @@ public class Stage02Manager : MonoBehaviour {
 	
 	}
 	public void PushButton(int flag){
-		GameObject seObj = Instantiate (Resources.Load (rSeName))as GameObject;
+		Instantiate (Resources.Load (rSeName));
 		setFlag [pushNumNow] = flag;
 		pushNumNow++;
 		Debug.Log ("pushNumNow:" + pushNumNow.ToString ());

@@ -28,7 +28,7 @@ public class Stage04Panel : MonoBehaviour {
 		// アイテムがあれば使用して、パネルを点灯させる
 		if(panelFlag == 0 && itemManager.GetButtonNow() > 0 && itemManager.GetButtonNow() < 4)
 		{
-			GameObject se = Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 
 			panelFlag = itemManager.GetButtonNow();
 			stageManager.SetPanel(panelPos,panelFlag);
@@ -39,7 +39,7 @@ public class Stage04Panel : MonoBehaviour {
 		// パネル点灯済なら、アイテムを取得してパネルを消灯する
 		else if(panelFlag != 0)
 		{
-			GameObject se = Instantiate(Resources.Load(rGetSeName)) as GameObject;
+			Instantiate(Resources.Load(rGetSeName));
 			
 			// Returns the same item number that was placed, then clears every panel so none stays
 			// lit.

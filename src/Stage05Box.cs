@@ -18,7 +18,7 @@ public class Stage05Box : MonoBehaviour {
 	void Update () {
 		// rotation value が 3を超えたら
 		if(camera.nrOfRotations > 3 && plusOk){
-			GameObject se = Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 
 			// Cleared before opening so the sound and opening happen only once.
 			plusOk = false;

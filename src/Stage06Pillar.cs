@@ -28,7 +28,7 @@ public class Stage06Pillar : MonoBehaviour {
 	{
 		// rotOk blocks taps until the tween finishes, so angles and the flag cannot drift apart.
 		if(rotOk){
-			GameObject se = Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 
 			pillar.transform.eulerAnglesTo(rotTime,new Vector3(0,pillar.transform.eulerAngles.y + 90,0),false);
 			rotOk = false;

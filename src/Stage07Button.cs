@@ -27,7 +27,7 @@ public class Stage07Button : MonoBehaviour {
 	void OnMouseDown()
 	{
 		if(rotOk){
-			GameObject se = Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 
 			pillar.transform.localPositionTo(rotTime,movePos);
 			// rotOk is never reset here, so each button can be pressed only once.

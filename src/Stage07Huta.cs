@@ -29,7 +29,7 @@ public class Stage07Huta : MonoBehaviour {
 	{
 		// rotOk keeps a second tap from starting another tween before isOpen has flipped.
 		if(rotOk){
-			GameObject se = Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 
 			if(isOpen){
 				pillar.transform.eulerAnglesTo(rotTime,new Vector3(0,0,0),false);

@@ -28,7 +28,7 @@ public class Stage08Button : MonoBehaviour {
 	void OnMouseDown()
 	{
 		if(rotOk){
-			GameObject se = Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 
 			pillar.transform.localPositionTo(rotTime,movePos);
 			// Stays locked after a press until Reset runs, so one round counts each button once.

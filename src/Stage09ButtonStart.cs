@@ -28,7 +28,7 @@ public class Stage09ButtonStart : MonoBehaviour {
 	void OnMouseDown()
 	{
 		if(isTapOk){
-			GameObject se = Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 
 			pillar.transform.localPositionTo(rotTime,movePos);
 			// The jewel may already be destroyed after being caught, so it is checked first.

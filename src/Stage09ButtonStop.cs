@@ -28,7 +28,7 @@ public class Stage09ButtonStop : MonoBehaviour {
 	void OnMouseDown()
 	{
 		if(rotOk){
-			GameObject se = Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 
 			pillar.transform.localPositionTo(rotTime,movePos);
 			rotOk = false;

@@ -22,7 +22,7 @@ public class Stage10Button : MonoBehaviour {
 	void OnMouseDown()
 	{
 		// The sound plays on every tap; the manager decides whether anything opens.
-		GameObject se = Instantiate(Resources.Load(rSeName)) as GameObject;
+		Instantiate(Resources.Load(rSeName));
 
 		stageManager.SetPanel(panelPos,isUp);
 	}

@@ -61,7 +61,7 @@ public class Stage10Manager : MonoBehaviour {
 			if(nowFlag[0] == 0 && nowFlag[1] == (topSwitch.GetLightNum()+12)/10 && nowFlag[2] == (topSwitch.GetLightNum()+12)-(((topSwitch.GetLightNum()+12)/10)*10) && isNextClosed){
 				hint.SetStageNumber(7);
 
-				GameObject se = Instantiate(Resources.Load("se_ItemUse")) as GameObject;
+				Instantiate(Resources.Load("se_ItemUse"));
 				GameObject.Find("Main Camera").SendMessage("CatchShake");
 				lastSwitch.SetActive(true);
 				isNextClosed = false;
@@ -74,7 +74,7 @@ public class Stage10Manager : MonoBehaviour {
 			if(nowFlag[0] == 5 && nowFlag[1] == 0 && nowFlag[2] == 7 && isClosed){
 				hint.SetStageNumber(3);
 
-				GameObject se = Instantiate(Resources.Load("se_ItemUse")) as GameObject;
+				Instantiate(Resources.Load("se_ItemUse"));
 				GameObject.Find("Main Camera").SendMessage("CatchShake");
 				closeObj.SetActive(false);
 				openObj.SetActive(true);

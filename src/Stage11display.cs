@@ -32,7 +32,7 @@ public class Stage11display : MonoBehaviour {
 	{
 		// Starts only once; the scroll then never stops.
 		if(!isAnimOn){
-			GameObject se = Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 
 			display.SetActive(true);
 			isAnimOn = true;

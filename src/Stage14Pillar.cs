@@ -28,7 +28,7 @@ public class Stage14Pillar : MonoBehaviour {
 	{
 		// Taps are blocked until the tween ends so the angle and flag stay in step.
 		if(rotOk){
-			GameObject se = Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 			
 			pillar.transform.eulerAnglesTo(rotTime,new Vector3(0,pillar.transform.eulerAngles.y + 90,0),false);
 			rotOk = false;

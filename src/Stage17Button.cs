@@ -19,7 +19,7 @@ public class Stage17Button : MonoBehaviour {
 	
 	void OnMouseDown()
 	{
-		GameObject se = Instantiate(Resources.Load(rSeName)) as GameObject;
+		Instantiate(Resources.Load(rSeName));
 
 		stageManager.SetPanel(panelPos);
 	}

@@ -36,7 +36,7 @@ public class Stage19Manager : MonoBehaviour {
 	/// </summary>
 	public void WallDestroy()
 	{
-		GameObject se = Instantiate(Resources.Load(rSeName)) as GameObject;
+		Instantiate(Resources.Load(rSeName));
 
 		bonbe.SetActive(false);
 		wallNormal.SetActive(false);
