@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The sign-in callback, UseItemNotConsumption and EscapeGetItemWithWall.isGet, mended in place.</summary>
-public class MendedJoinsTests : SceneTest
+/// <summary>The sign-in callback, an item used without consumption and the item given by the wall.</summary>
+public class SignInAndItemTests : SceneTest
 {
 	[Fact]
 	public void SignInIsAskedAtStartAndTheRefusalLogged()
